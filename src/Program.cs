@@ -31,10 +31,12 @@ namespace ConfigurationLauncher
             {
                 
                 host.Start();
-                host.WaitUntilConnected(TimeSpan.FromSeconds(5));
+                if (!host.WaitUntilConnected(TimeSpan.FromSeconds(5)))
+                {
+                    Console.WriteLine("Not connected");
+                    return argument;
+                }
 
-                // Loops with no timeout: if profiles never become valid, for example when the
-                // engine never connects within the 5 seconds above, the tool hangs here.
                 while (!host.UserProfiles.IsValid)
                 {
                     Thread.Sleep(20);

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading.Tasks;
+using EyeXFramework;
 using Xunit;
 
 namespace ConfigurationLauncher.Tests
@@ -26,6 +28,17 @@ namespace ConfigurationLauncher.Tests
         public void ConfigureScreenSetsUpDisplay()
         {
             Assert.Contains("Setting up display\n\teyetracker:configurescreen\n", Run("eyetracker:configurescreen"));
+        }
+
+        [Fact]
+        public void CalibrateWithoutEngineReturns()
+        {
+            EyeXHost.EngineRunning = false;
+            var run = Task.Run(() => Run("eyetracker:calibrate"));
+            bool returned = run.Wait(TimeSpan.FromSeconds(30));
+            EyeXHost.EngineRunning = true;
+            Assert.True(returned);
+            Assert.EndsWith("Arguments:\n\nNot connected\n\teyetracker:calibrate\n", run.Result);
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the eye-tracking engine's .NET framework, which needs the engine and a device.
-// It simulates an engine that is connected at once and whose user profiles are always valid:
+// It simulates an engine that, unless a test stops it, is connected with valid user profiles:
 // the profiles live in one list for the whole process, starting empty, and profile creation
 // adds one. Each launched configuration makes the device report Configuring for 3 seconds,
 // Tracking otherwise.
@@ -11,12 +11,13 @@ namespace EyeXFramework
 {
     public class EngineValue<T>
     {
-        public EngineValue(T value)
+        public EngineValue(T value, bool isValid = true)
         {
             Value = value;
+            IsValid = isValid;
         }
 
-        public bool IsValid { get { return true; } }
+        public bool IsValid { get; private set; }
 
         public T Value { get; private set; }
     }
@@ -25,11 +26,13 @@ namespace EyeXFramework
     {
         static readonly List<string> Profiles = new List<string>();
 
+        public static bool EngineRunning = true;
+
         DateTime configuringUntil;
 
         public EngineValue<string[]> UserProfiles
         {
-            get { return new EngineValue<string[]>(Profiles.ToArray()); }
+            get { return new EngineValue<string[]>(Profiles.ToArray(), EngineRunning); }
         }
 
         public EngineValue<DeviceStatus> EyeTrackingDeviceStatus
@@ -45,8 +48,9 @@ namespace EyeXFramework
         {
         }
 
-        public void WaitUntilConnected(TimeSpan timeout)
+        public bool WaitUntilConnected(TimeSpan timeout)
         {
+            return EngineRunning;
         }
 
         public void LaunchProfileCreation()
